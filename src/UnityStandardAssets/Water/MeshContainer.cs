@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.Water
+{
+    public class MeshContainer
+    {
+        public Mesh mesh;
+        public Vector3[] vertices;
+        public Vector3[] normals;
+
+        /// <summary>
+        /// The mesh's vertex and normal arrays are held as copies, so edits reach the mesh only
+        /// when Update writes them back.
+        /// </summary>
+        public MeshContainer(Mesh m)
+        {
+            mesh = m;
+            vertices = m.vertices;
+            normals = m.normals;
+        }
+
+        public void Update()
+        {
+            mesh.vertices = vertices;
+            mesh.normals = normals;
+        }
+    }
+}
