@@ -121,10 +121,8 @@ public class PlayerController : MonoBehaviour {
 
 			// X value is greater than 0 which means that joystick is moved on positive X axes.
 			// Since we still don't have any animation that will turn our player we juse need character to start walk in that direction.
-			if (xValue > 0 && xValue < 0.3f) {
+			if (xValue > 0 && xValue <= 0.3f) {
 
-				// xValue of exactly 0.3 matches neither the walk branch nor the run branch, so the
-				// flags and position keep last frame's values.
 				isIdle = false;
 				isWalking = true;
 				isRunning = false;

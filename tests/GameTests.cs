@@ -61,11 +61,14 @@ public class GameTests
         Frame(player, 0.5f);
         Assert.True(player.isRunning && !player.isWalking && animation.IsPlaying("run"));
         Assert.Equal(0.14, player.transform.position.z, 4);
+        Frame(player, 0.3f);
+        Assert.True(player.isWalking && !player.isRunning);
+        Assert.Equal(0.2, player.transform.position.z, 4);
         Frame(player, -1);
         Assert.Equal(-0.3f, player.xValue);
         Assert.Equal(180, player.transform.localEulerAngles.y);
         Assert.True(player.isWalking && animation.IsPlaying("walk"));
-        Assert.Equal(0.08, player.transform.position.z, 4);
+        Assert.Equal(0.14, player.transform.position.z, 4);
         Frame(player, 0);
         Assert.True(player.isIdle && !player.isWalking && player.transform.localEulerAngles.y == 0);
     }
