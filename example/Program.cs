@@ -140,7 +140,7 @@ static class Program
         Animation animation = player.GetComponent<Animation>();
         AudioSource music = GameObject.Find("MusicManager").GetComponent<AudioSource>();
         AudioSource sound = GameObject.Find("SoundManager").GetComponent<AudioSource>();
-        var fields = typeof(PlayerController).GetFields().Select(field => (field.Name, value: field.GetValue(player)));
+        var fields = typeof(PlayerController).GetFields().Select(field => (field.Name, value: field.GetValue(player))).ToArray();
         string flags = string.Join(",", fields.Where(field => field.value is true).Select(field => field.Name));
         string clip = fields.Select(field => field.value).OfType<AnimationClip>().FirstOrDefault(c => animation.IsPlaying(c.name))?.name;
         string shown = string.Join(",", hints.Where(hint => hint.activeSelf).Select(hint => hint.name));
