@@ -46,14 +46,14 @@ public class Tutorial : MonoBehaviour {
 			if (isJoystickTutorial) {
 
 				joystickTut.gameObject.SetActive(true);
-				StartCoroutine(Test(joystickTut));
+				StartCoroutine(HideAfterDelay(joystickTut));
 
 			}
 
 			if (isImmunityTutorial) {
 
 				immunityTut.gameObject.SetActive(true);
-				StartCoroutine(Test(immunityTut));
+				StartCoroutine(HideAfterDelay(immunityTut));
 
 			}
 
@@ -61,7 +61,7 @@ public class Tutorial : MonoBehaviour {
 
 				jumpTut.gameObject.SetActive(true);
 				jumpText.gameObject.SetActive(true);
-				StartCoroutine(Test(jumpTut, jumpText));
+				StartCoroutine(HideAfterDelay(jumpTut, jumpText));
 
 			}
 
@@ -69,7 +69,7 @@ public class Tutorial : MonoBehaviour {
 
 				rollTut.gameObject.SetActive(true);
 				rollText.gameObject.SetActive(true);
-				StartCoroutine (Test (rollTut, rollText));
+				StartCoroutine (HideAfterDelay (rollTut, rollText));
 
 			}
 		}
@@ -79,19 +79,19 @@ public class Tutorial : MonoBehaviour {
     /// Runs on this component, so disabling or destroying its object within the 3 seconds leaves
     /// the hint visible.
     /// </summary>
-    IEnumerator Test (GameObject obj1) {
+    IEnumerator HideAfterDelay (GameObject hint) {
 
         yield return new WaitForSeconds(3f);
-        obj1.gameObject.SetActive(false);
+        hint.gameObject.SetActive(false);
 
     }
 
-    IEnumerator Test(GameObject obj1, GameObject obj2) {
+    IEnumerator HideAfterDelay(GameObject hint, GameObject text) {
 
         yield return new WaitForSeconds(3f);
 
-        obj1.gameObject.SetActive(false);
-        obj2.gameObject.SetActive(false);
+        hint.gameObject.SetActive(false);
+        text.gameObject.SetActive(false);
 
     }
 }
